@@ -1,0 +1,11 @@
+namespace RenderImageExample
+{
+    class MainPresenter
+    {
+        public MainPresenter()
+        {
+        }
+    }
+
+    public delegate void NullEventHandler();
+}
