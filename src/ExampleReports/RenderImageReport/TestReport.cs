@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using C1.C1Report;
 using C1.C1Preview;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using DashStyle = System.Drawing.Drawing2D.DashStyle;
-using C1.Util;
 using System.Windows.Media;
 using System.Windows;
 
