@@ -160,7 +160,8 @@ namespace C1.C1Preview {
 		/// </summary>
 		private List<List<Line>> Pages() {
 			var Settings = this.PageLayout.PageSettings;
-			var Width = this.PageSize().Width - Settings.LeftMargin.ToDips() - Settings.RightMargin.ToDips();
+			var Size = this.PageSize();
+			var Width = Size.Width - Settings.LeftMargin.ToDips() - Settings.RightMargin.ToDips();
 			var Body = Lines( this.Body, Width ).ToList();
 			var Next = 0;
 			var Pages = new List<List<Line>>();
@@ -169,7 +170,7 @@ namespace C1.C1Preview {
 				var Page = new List<Line>();
 				var Number = ( Pages.Count + 1 ).ToString();
 				var Footer = Lines( this.PageLayout.PageFooter, Width ).ToList();
-				var Bottom = this.PageSize().Height - Settings.BottomMargin.ToDips() - Footer.Sum( L => L.Height );
+				var Bottom = Size.Height - Settings.BottomMargin.ToDips() - Footer.Sum( L => L.Height );
 
 				var Top = Stack( Page, Lines( this.PageLayout.PageHeader, Width ), Settings.TopMargin.ToDips(), Number );
 
