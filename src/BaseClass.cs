@@ -78,8 +78,11 @@ namespace RenderImageExample {
 		}
 
 		public void ResumePropertyChanges() {
+			var Caught = CaughtPropertyNotifcations.ToArray();
 			CaughtPropertyNotifcations.Clear();
 			PausePropertyNotifications = false;
+			foreach ( var PropertyName in Caught )
+				OnPropertyChanged( PropertyName );
 		}
 
 		protected virtual void OnPropertyChanged(string PropertyName) {

@@ -39,7 +39,7 @@ namespace RenderImageExample.Tests {
 		}
 
 		[Fact]
-		public void ChangesAreRaisedWhileRunningAndDroppedWhilePaused() {
+		public void ChangesAreRaisedWhileRunningAndOnceOnResume() {
 			var H = new Holding();
 			var Raised = new List<string>();
 			System.ComponentModel.PropertyChangedEventHandler Handler = ( s, e ) => Raised.Add( e.PropertyName );
@@ -48,15 +48,17 @@ namespace RenderImageExample.Tests {
 			H.Count = 1;
 			H.PausePropertyChanges();
 			H.Count = 2;
-			H.ResumePropertyChanges();
-			Assert.Equal( new[] { "Count" }, Raised );
-
 			H.Count = 3;
+			Assert.Equal( new[] { "Count" }, Raised );
+			H.ResumePropertyChanges();
 			Assert.Equal( new[] { "Count", "Count" }, Raised );
 
-			H.PropertyChanged -= Handler;
 			H.Count = 4;
-			Assert.Equal( 2, Raised.Count );
+			Assert.Equal( new[] { "Count", "Count", "Count" }, Raised );
+
+			H.PropertyChanged -= Handler;
+			H.Count = 5;
+			Assert.Equal( 3, Raised.Count );
 		}
 
 		[Fact]

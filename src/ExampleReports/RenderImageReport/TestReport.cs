@@ -323,7 +323,7 @@ namespace RenderImageExample
             
             for (int i = 1; i < 9; i++)
             {
-                if (i - 1 >= 0) continue;
+                if (i - 1 >= sTickerText.Count) continue;
             
                 cell = rtQty.Cells[i, 0];
                 cell.Style.BackColor = Colors.White;
@@ -342,7 +342,7 @@ namespace RenderImageExample
                 cell.Style.TextColor = CustomColors.DARK_BLUE;
                 cell.Style.TextAlignHorz = AlignHorzEnum.Left;
                 cell.Style.TextAlignVert = AlignVertEnum.Center;
-                cell.Text = sTickerText[i];
+                cell.Text = sTickerText[i - 1];
 
                 cell = rtQty.Cells[i, 2];
                 cell.Style.BackColor = Colors.White;
@@ -732,7 +732,7 @@ namespace RenderImageExample
 
             for (int i = 1; i < 14; i++)
             {
-                if (i - 1 >= 0) continue;
+                if (i - 1 >= sCatList.Count) continue;
 
                 cell = rtQty2.Cells[i, 0];
                 cell.Style.BackColor = Colors.White;
@@ -751,7 +751,7 @@ namespace RenderImageExample
                 cell.Style.TextColor = CustomColors.DARK_BLUE;
                 cell.Style.TextAlignHorz = AlignHorzEnum.Left;
                 cell.Style.TextAlignVert = AlignVertEnum.Center;
-                cell.Text = sCatList[i];
+                cell.Text = sCatList[i - 1];
 
             }
 
@@ -816,7 +816,7 @@ namespace RenderImageExample
 
             for (int i = 1; i < 14; i++)
             {
-                if (i - 1 >= 0) continue;
+                if (i - 1 >= sSectorList.Count) continue;
 
                 cell = rtLower.Cells[i, 0];
                 cell.Style.BackColor = Colors.White;
@@ -835,7 +835,7 @@ namespace RenderImageExample
                 cell.Style.TextColor = CustomColors.DARK_BLUE;
                 cell.Style.TextAlignHorz = AlignHorzEnum.Left;
                 cell.Style.TextAlignVert = AlignVertEnum.Center;
-                cell.Text = sSectorList[i];                
+                cell.Text = sSectorList[i - 1];                
 
             }
 
