@@ -57,7 +57,7 @@ namespace RenderImageExample
             // Set page layout
             document.PageLayout = pl;
 
-            @RenderEmpty empty = new @RenderEmpty();
+            RenderEmpty empty = new RenderEmpty();
             empty.BreakAfter = BreakEnum.Page;
 
             document.Body.Children.Add( CreatePage1() );
